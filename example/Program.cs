@@ -63,10 +63,7 @@ public static class Program
 				return Usage();
 		}
 		Dots dots = Scenes.Dots(points);
-		Scenes.Play(1);
-		Ball[] balls = UnityEngine.Object.FindObjectsOfType<Ball>();
-		Player.pointer = balls[0].gameObject;
-		Player.Press();
+		Ball[] balls = Scenes.PressFirstDot();
 		if (balls.Length > 2)
 		{
 			Scenes.Hover(balls[2].gameObject);

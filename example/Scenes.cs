@@ -34,6 +34,18 @@ public static class Scenes
 	}
 	
 	/// <summary>
+	/// Plays the picture's first frame, which makes the dots, and presses the first dot.
+	/// </summary>
+	public static Ball[] PressFirstDot()
+	{
+		Play(1);
+		Ball[] balls = UnityEngine.Object.FindObjectsOfType<Ball>();
+		Player.pointer = balls[0].gameObject;
+		Player.Press();
+		return balls;
+	}
+	
+	/// <summary>
 	/// One button of the named script with its m_type set to type; null if either is unknown.
 	/// </summary>
 	public static MonoBehaviour Button(string script, string type)

@@ -58,7 +58,7 @@ public class JobTests
 	{
 		Vector3[] points = {new Vector3(0, 0, 0), new Vector3(2, 0, 0), new Vector3(2, 3, 0), new Vector3(0, 3, 0)};
 		Dots dots = Scenes.Dots(points);
-		Ball[] balls = PressFirstDot();
+		Ball[] balls = Scenes.PressFirstDot();
 		for (int i = 1; i < balls.Length - 1; i++)
 		{
 			Scenes.Hover(balls[i].gameObject);
@@ -78,7 +78,7 @@ public class JobTests
 	public void DotsOutOfTurnAfterAReleaseOrAlreadyConnectedDoNothing()
 	{
 		Dots dots = Scenes.Dots(new Vector3[] {new Vector3(0, 0, 0), new Vector3(1, 0, 0), new Vector3(2, 0, 0), new Vector3(3, 0, 0)});
-		Ball[] balls = PressFirstDot();
+		Ball[] balls = Scenes.PressFirstDot();
 		Scenes.Hover(balls[2].gameObject);
 		Assert.Empty(UnityEngine.Object.FindObjectsOfType<LineRenderer>());
 		
@@ -100,7 +100,7 @@ public class JobTests
 	public void FinishedPictureFadesInThenAClickLoadsTheMenu()
 	{
 		Dots dots = Scenes.Dots(new Vector3[] {new Vector3(0, 0, 0), new Vector3(1, 1, 0)});
-		Ball[] balls = PressFirstDot();
+		Ball[] balls = Scenes.PressFirstDot();
 		Scenes.Hover(balls[1].gameObject);
 		Player.Release();
 		Scenes.Hover(dots.m_complete);
@@ -111,15 +111,6 @@ public class JobTests
 		Assert.Equal(1f, dots.m_complete.GetComponent<Renderer>().material.color.a, 3);
 		Scenes.Click();
 		Assert.Equal("menu", Application.loadedLevelName);
-	}
-	
-	private static Ball[] PressFirstDot()
-	{
-		Scenes.Play(1);
-		Ball[] balls = UnityEngine.Object.FindObjectsOfType<Ball>();
-		Player.pointer = balls[0].gameObject;
-		Player.Press();
-		return balls;
 	}
 	
 	private static GameObject Field(MonoBehaviour script, string name)

@@ -31,18 +31,14 @@ namespace UnityEngine
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
 			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-			foreach (GameObject go in m_scene.ToArray())
+			foreach (GameObject go in m_scene)
+				scripts.AddRange(go.m_components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c));
+			foreach (MonoBehaviour script in scripts)
 			{
-				foreach (Component component in go.m_components.ToArray())
+				if (!script.m_started && Live(script))
 				{
-					MonoBehaviour script = component as MonoBehaviour;
-					if (script != null && Live(script) && !script.m_started)
-					{
-						script.m_started = true;
-						Send(script, "Start");
-					}
-					if (script != null)
-						scripts.Add(script);
+					script.m_started = true;
+					Send(script, "Start");
 				}
 			}
 			GameObject over = Hit(pointer);
