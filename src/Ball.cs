@@ -35,12 +35,12 @@ public class Ball : MonoBehaviour {
 	
 	void OnMouseOver()
 	{
-		// Only a dot whose predecessor is still linked reacts; completeConnet clears m_pre so each
+		// Only a dot whose predecessor is still linked reacts; completeConnect clears m_pre so each
 		// dot connects once.
 		if (m_pre != null)
 		{
 			audio.Play ();
-			m_pre.completeConnet();
+			m_pre.completeConnect();
 			showNextPoint();
 			// The line must be drawn before m_pre is cleared, since it needs the predecessor's
 			// position.
@@ -51,8 +51,8 @@ public class Ball : MonoBehaviour {
 		// Reached only once the last dot is entered, because its m_next was never set.
 		if (m_next == null)
 		{
-			completeConnet();
-			Dots.it().complte();
+			completeConnect();
+			Dots.it().complete();
 		}
 	}
 	
@@ -111,7 +111,7 @@ public class Ball : MonoBehaviour {
 	/// <summary>
 	/// Clearing both links makes later hover events on this dot do nothing.
 	/// </summary>
-	public void completeConnet()
+	public void completeConnect()
 	{
 		m_pre = null;
 		m_next = null;

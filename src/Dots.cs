@@ -73,7 +73,7 @@ public class Dots : MonoBehaviour {
 		m_balls.Clear();
 	}
 	
-	public void complte()
+	public void complete()
 	{
 		audio.Play ();
 		// Lines and dots are destroyed before the finished picture is shown.

@@ -34,14 +34,14 @@ public class MenuButtonArctic : MonoBehaviour {
 	
 	void Start () 
 	{
-		applayType();
+		applyType();
 	}
 	
 	void Update () 
 	{	
 	}
 	
-	private void applayType()
+	private void applyType()
 	{
 		if (m_type == AnimalType.PET)
 		{

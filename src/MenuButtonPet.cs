@@ -40,7 +40,7 @@ public class MenuButtonPet : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		applayType();
+		applyType();
 	}
 	
 	// Update is called once per frame
@@ -53,7 +53,7 @@ public class MenuButtonPet : MonoBehaviour
 	/// This only turns objects on. Pictures and labels of other types stay as the scene left them.
 	/// The pair for the chosen type must be assigned, or this throws.
 	/// </summary>
-	void applayType()
+	void applyType()
 	{
 		if(m_type == AnimalType.PET)
 		{

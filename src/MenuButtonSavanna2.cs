@@ -39,7 +39,7 @@ public class MenuButtonSavanna2 : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		applayType();
+		applyType();
 	}
 	
 	// Update is called once per frame
@@ -52,7 +52,7 @@ public class MenuButtonSavanna2 : MonoBehaviour
 	/// This only turns objects on. Pictures and labels of other types stay as the scene left them.
 	/// The pair for the chosen type must be assigned, or this throws.
 	/// </summary>
-	void applayType()
+	void applyType()
 	{
 		if(m_type == AnimalType.PET)
 		{
