@@ -37,8 +37,7 @@ public static class Program
 		Player.pointer = button.gameObject;
 		Scenes.Play(5);
 		Console.WriteLine("tilt after 5 frames of hovering: " + Tilt(button) + " degrees");
-		Player.pointer = null;
-		Scenes.Play(1);
+		Scenes.Hover(null);
 		Console.WriteLine("tilt after the pointer leaves: " + Tilt(button) + " degrees");
 		
 		Player.pointer = button.gameObject;
@@ -88,8 +87,7 @@ public static class Program
 		Console.WriteLine("last dot reached: dots " + UnityEngine.Object.FindObjectsOfType<Ball>().Length + ", lines " + Lines().Length
 			+ ", picture shown " + dots.m_complete.activeSelf + ", particle made " + particle);
 		
-		Scenes.Play(1);
-		Player.pointer = dots.m_complete;
+		Scenes.Hover(dots.m_complete);
 		Scenes.Click();
 		Console.WriteLine("picture clicked during its fade: level " + Application.loadedLevelName);
 		Scenes.Play(10);
